@@ -22,6 +22,7 @@ public class ShopHandler : WizardBehaviour
 	void Awake()
 	{			
 		GameBillingManagerExample.init();
+		ShopGoogleAnalytics.googleAnalytics = googleAnalytics;
 	}
 	
 	void Start()
