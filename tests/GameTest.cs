@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -14,6 +15,8 @@ public abstract class GameTest : IDisposable
 	protected GameTest()
 	{
 		Engine.prefsFile = null;
+		Engine.levels = Scenes.Levels;
+		Engine.sceneBuilder = Scenes.Build;
 		Engine.Reset();
 		PixelData.paused = false;
 		PoolManager.pools.Clear();
@@ -34,4 +37,16 @@ public abstract class GameTest : IDisposable
 		if (level is int) Application.LoadLevel((int)level); else Application.LoadLevel((string)level);
 		Engine.RunFrame();
 	}
+
+	/// <summary>Starts the game (level 0), then loads the level and runs its first frame.</summary>
+	protected static void Play(object level)
+	{
+		Load(0);
+		Load(level);
+		Engine.RunFrame();
+	}
+
+	protected static T Find<T>() where T : Component { return Engine.ActiveComponents().OfType<T>().First(); }
+	protected static UILabel Label(string name) { return GameObject.Find(name).GetComponent<UILabel>(); }
+	protected static WizardController Wizard { get { return WizardController.instance; } }
 }
