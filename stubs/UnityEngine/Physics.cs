@@ -11,8 +11,10 @@ namespace UnityEngine
 	{
 		public Vector2 velocity;
 		public float gravityScale = 1f;
+		internal Vector2 force;
 
-		public void AddForce(Vector2 force) { velocity = velocity + force * Time.fixedDeltaTime; }
+		// Applied at the next physics step, as in Unity.
+		public void AddForce(Vector2 force) { this.force = this.force + force; }
 	}
 
 	public class Collider2D : Component
@@ -75,6 +77,8 @@ namespace UnityEngine
 			var moving = new HashSet<GameObject>(bodies.Select(b => b.gameObject));
 			foreach (Rigidbody2D body in bodies)
 			{
+				body.velocity = body.velocity + body.force * dt;
+				body.force = Vector2.zero;
 				body.velocity.y += Gravity * body.gravityScale * dt;
 				Transform t = body.transform;
 				t.position = t.position + new Vector3(body.velocity.x * dt, body.velocity.y * dt, 0f);
