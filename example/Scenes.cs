@@ -290,7 +290,7 @@ public static class Scenes
 		Solid("Wall", 30.5f, 3f, 1f, 6f);
 
 		var lift = Solid("Lift", -4f, 1.5f, 2f, 0.5f);
-		Box(lift, 1.8f, 0.4f, true).center = new Vector2(0f, 0.3f);
+		Box(lift, 1.8f, 0.2f, true).center = new Vector2(0f, 0.25f);
 		var platform = lift.AddComponent<MovingPlatform>();
 		platform.waypoints.AddRange(new[] { new Vector3(-4f, 1.5f, 0f), new Vector3(-4f, 4f, 0f) });
 		platform.timeBetweenTargets = 2f;

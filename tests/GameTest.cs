@@ -49,4 +49,6 @@ public abstract class GameTest : IDisposable
 	protected static T Find<T>() where T : Component { return Engine.ActiveComponents().OfType<T>().First(); }
 	protected static UILabel Label(string name) { return GameObject.Find(name).GetComponent<UILabel>(); }
 	protected static WizardController Wizard { get { return WizardController.instance; } }
+	protected static Vector3 Position { get { return Wizard.transform.position; } }
+	protected static void Place(float x, float y) { Wizard.transform.position = new Vector3(x, y, 0f); }
 }

@@ -3,8 +3,6 @@ using Xunit;
 
 public class PlayerTests : GameTest
 {
-	static Vector3 Position { get { return Wizard.transform.position; } }
-	static void Place(float x, float y) { Wizard.transform.position = new Vector3(x, y, 0f); }
 	static bool Jumped(string button) { Frames(1, button); Frames(1); return Wizard.rigidbody2D.velocity.y > 6f; }
 
 	[Fact]
@@ -114,7 +112,7 @@ public class PlayerTests : GameTest
 		Assert.False(PoolManager.pools["MagicBolt"].objects[2].activeSelf);
 	}
 
-	static EnemyProjectile Fireball(float x, bool bouncer = false)
+	public static EnemyProjectile Fireball(float x, bool bouncer = false)
 	{
 		var ball = new GameObject("Fireball");
 		ball.AddComponent<Rigidbody2D>().gravityScale = 0f;

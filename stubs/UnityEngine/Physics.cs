@@ -103,6 +103,11 @@ namespace UnityEngine
 					Vector2 o = a.Overlap(b);
 					if (o.x >= -Touch && o.y >= -Touch) now.Add(Tuple.Create<Collider2D, Collider2D, bool>(a, b, a.isTrigger || b.isTrigger));
 				}
+			foreach (var c in contacts.Where(c => c.Item3 && !now.Contains(c) && c.Item1.gameObject.activeInHierarchy && c.Item2.gameObject.activeInHierarchy).ToList())
+			{
+				Engine.SendAll(c.Item1.gameObject, "OnTriggerExit2D", c.Item2);
+				Engine.SendAll(c.Item2.gameObject, "OnTriggerExit2D", c.Item1);
+			}
 			foreach (var c in now.Where(c => !contacts.Contains(c)).ToList())
 			{
 				if (c.Item3) { Engine.SendAll(c.Item1.gameObject, "OnTriggerEnter2D", c.Item2); Engine.SendAll(c.Item2.gameObject, "OnTriggerEnter2D", c.Item1); }
@@ -111,11 +116,6 @@ namespace UnityEngine
 					Engine.SendAll(c.Item1.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = c.Item2.gameObject });
 					Engine.SendAll(c.Item2.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = c.Item1.gameObject });
 				}
-			}
-			foreach (var c in contacts.Where(c => c.Item3 && !now.Contains(c) && c.Item1.gameObject.activeInHierarchy && c.Item2.gameObject.activeInHierarchy).ToList())
-			{
-				Engine.SendAll(c.Item1.gameObject, "OnTriggerExit2D", c.Item2);
-				Engine.SendAll(c.Item2.gameObject, "OnTriggerExit2D", c.Item1);
 			}
 			contacts = now;
 		}
