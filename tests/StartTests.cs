@@ -7,6 +7,8 @@ public class StartTests : GameTest
 	public void SplashHandsOverToTheTitleWhereNewGameEntersTheFirstLevel()
 	{
 		Load(0);
+		Frames(110);
+		Assert.Equal("Start", Application.loadedLevelName);
 		for (int frame = 0; frame < 600 && Application.loadedLevelName != "Title"; frame++) Engine.RunFrame();
 		Assert.Equal("Title", Application.loadedLevelName);
 		Engine.RunFrame();
