@@ -321,7 +321,7 @@ public static class Scenes
 		talk.Key = "OldManBegins_1";
 		var man = oldMan.AddComponent<OldManController>();
 		man.DialogueStarter = talk;
-		for (int i = 0; i < 5; i++) man.Checkpoints.Add(Obj("OldManSpot" + i, -6f - 3f * i, 1f).transform);
+		for (int i = 0; i < 6; i++) man.Checkpoints.Add(Obj("OldManSpot" + i, -6f - 3f * i, 1f).transform);
 		Obj("Ads").AddComponent<ShowAd>().town = true;
 	}
 }

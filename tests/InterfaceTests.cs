@@ -127,6 +127,9 @@ public class InterfaceTests : GameTest
 		Load("Town");
 		Assert.Equal(GameObject.Find("OldManSpot2").transform.position, GameObject.Find("OldMan").transform.position);
 		Assert.Equal("OldManBegins_3", GameObject.Find("OldMan").GetComponent<DialogueStarter>().Key);
+		PlayerPrefs.SetInt("BeatFinalBoss", 1);
+		Load("Town");
+		Assert.Equal("OldManBegins_6", GameObject.Find("OldMan").GetComponent<DialogueStarter>().Key);
 	}
 
 	[Fact]

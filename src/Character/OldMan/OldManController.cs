@@ -21,7 +21,8 @@ public class OldManController : WizardBehaviour
         "OldManBegins_2",
         "OldManBegins_3",
         "OldManBegins_4",
-        "OldManBegins_5"
+        "OldManBegins_5",
+        "OldManBegins_6"
     };
 
 
