@@ -39,7 +39,6 @@ public static class PoolManager
 			return;
 		}
 
-		Pool pool = pools[name];
-		pool.Instantiate(position, rotation);
+		pools[name].Instantiate(position, rotation);
 	}
 }

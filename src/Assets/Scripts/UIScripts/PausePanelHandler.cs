@@ -107,7 +107,7 @@ public class PausePanelHandler : WizardBehaviour
 		Invoke("LoadLevel", pausePanelTweenPos.duration);
 	}
 
-	/*! \brief Load a name from nameToLoadName string, uses invoke to prevent changing levels during frame calculations */
+	/*! \brief Load a name from levelToLoadName string, uses invoke to prevent changing levels during frame calculations */
 	void LoadLevel()
 	{
 		if ( string.IsNullOrEmpty(levelToLoadName) ){ return; }
